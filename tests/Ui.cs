@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using RakutenBlogBackup;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -47,6 +46,7 @@ namespace RakutenBlogBackup.Tests
 
         /// <summary>
         /// Clicks the button and returns the text of each message box that it shows, closing each.
+        /// The text is read from the field in which Mono's message box form keeps it.
         /// </summary>
         public static List<string> Click(Form form, string button)
         {
