@@ -395,8 +395,9 @@ namespace RakutenBlogBackup
                         blogRead(buf1.Substring(p, q - p));
                     }
                     // This skips to the end of the table row so that a second link to the same
-                    // entry in that row is not read twice.
+                    // entry in that row is not read twice. A link after the last row ends the scan.
                     q = buf1.ToUpper().IndexOf("</TR>", q);
+                    if (q < 0) break;
                     p = q + 2;
                     // This keeps the form repainting and the log updating during the long,
                     // synchronous download.

@@ -86,7 +86,8 @@ namespace BlogServiceStub
                 string title = File.ReadLines(Path.Combine(blog, entry + ".txt"), utf8).First();
                 page.Append("<tr><td>" + entry.Substring(0, 8) + "</td><td><a href=\"/" + id + "/diary/" + entry + "/\">" + title + "</a></td></tr>\n");
             }
-            return page.Append("</table>\n</body></html>\n").ToString();
+            // A sidebar after the table links the category list under the entries' prefix.
+            return page.Append("</table>\n<div>カテゴリ <a href=\"/" + id + "/diary/?ctgy=1\">日記</a></div>\n</body></html>\n").ToString();
         }
 
         /// <summary>
