@@ -309,8 +309,8 @@ namespace RakutenBlogBackup
                     // text is everything before that "(".
                     q = buf1.LastIndexOf("(", r);
                     if (q < 0) { textBoxLog.AppendText("[CE7]"); break; }
-                    string comment = buf1.Substring(p, q - p).ToLower();
-                    comment = comment.Replace("<br>", "");
+                    string comment = buf1.Substring(p, q - p);
+                    comment = System.Text.RegularExpressions.Regex.Replace(comment, "<br>", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     p = q + 1;
                     q = buf1.IndexOf(")", p + 2);
                     if (q < 0) { textBoxLog.AppendText("[CE8]"); break; }

@@ -73,7 +73,7 @@ namespace RakutenBlogBackup.Tests
                 "<img src=\"/images/lost.gif\" alt=\"消えた画像\" />\n" +
                 "<img src=\"http://www.example.com/banner.png\" alt=\"よそのバナー\" />\n" +
                 "-----\nCOMMENT:\nAUTHOR: となりの花子\nURL: http://plaza.rakuten.co.jp/hanako/\nDATE: 01/15/2013 21:05:10\nあけましておめでとうございます今年もよろしく\n" +
-                "-----\nCOMMENT:\nAUTHOR: 通りすがり\nDATE: 01/16/2013 09:30:00\nnice photos!\n" +
+                "-----\nCOMMENT:\nAUTHOR: 通りすがり\nDATE: 01/16/2013 09:30:00\nNice Photos!\n" +
                 "-----\nEXTENDED BODY:\n\n-----\nEXCERPT:\n\n-----\nKEYWORDS:\n\n-----\n\n\n--------\n" +
                 "AUTHOR: sampleblog\nDATE: 01/20/2013 20:03:00\nTITLE: 雪の日\nCATEGORY: 写真\n", blog);
             Assert.Contains("URL: http://plaza.rakuten.co.jp/hanako/\nDATE: 01/20/2013 22:45:30\n寒かったですね\n", blog);
