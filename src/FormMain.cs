@@ -213,7 +213,9 @@ namespace RakutenBlogBackup
             if (endDay > 0 && day > endDay) return;
 
             textBoxLog.AppendText(url + " --> ");
-            System.IO.Stream st = wc.OpenRead("http://plaza.rakuten.co.jp" + url);
+            System.IO.Stream st;
+            try { st = wc.OpenRead("http://plaza.rakuten.co.jp" + url); }
+            catch (WebException ex) { textBoxLog.AppendText(ex.Message + "\r\n"); return; }
             // Entry pages are read as UTF-8 (code page 65001). The backnumber index in menuGet is
             // read as EUC-JP (51932).
             System.IO.StreamReader sr = new System.IO.StreamReader(st, Encoding.GetEncoding(65001));
@@ -316,7 +318,9 @@ namespace RakutenBlogBackup
                     if (q < 0) { textBoxLog.AppendText("[CE8]"); break; }
                     string time = buf1.Substring(p, q - p);
 
-                    time = DateConvert(time);
+                    // A time in none of DateConvert's forms drops only this comment.
+                    try { time = DateConvert(time); }
+                    catch (FormatException) { textBoxLog.AppendText("[CE9]"); continue; }
 
                     blog_data.AppendLine("-----");
                     blog_data.AppendLine("COMMENT:");
@@ -361,7 +365,9 @@ namespace RakutenBlogBackup
             if (startDay > 0 && day < startDay / 100) return "";
             if (endDay > 0 && day > endDay / 100) return "";
 
-            System.IO.Stream st = wc.OpenRead("http://plaza.rakuten.co.jp" + url);
+            System.IO.Stream st;
+            try { st = wc.OpenRead("http://plaza.rakuten.co.jp" + url); }
+            catch (WebException ex) { textBoxLog.AppendText(url + " --> " + ex.Message + "\r\n"); return ""; }
             System.IO.StreamReader sr = new System.IO.StreamReader(st, Encoding.UTF8);
 
             string buf1 = sr.ReadToEnd();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -62,7 +63,7 @@ namespace RakutenBlogBackup.Tests
 
             string log = Ui.Get<TextBox>(main, "textBoxLog").Text;
             Assert.Contains("/sampleblog/diary/201301150007/ --> 画像(http://image.space.rakuten.co.jp/lg01/sampleblog/lost.gif)がありませんでした\r\nOK\r\n", log);
-            Assert.Contains("/sampleblog/diary/201302030001/ --> OK\r\n変換が終了しました", log);
+            Assert.Contains("/sampleblog/diary/201302030001/ --> [CE9]OK\r\n変換が終了しました", log);
             string blog = Blog(Encoding.UTF8);
             Assert.StartsWith(
                 "AUTHOR: sampleblog\nDATE: 01/15/2013 20:07:00\nTITLE: 初詣に行きました\nCATEGORY: 日記\n-----\nBODY:\n" +
@@ -77,12 +78,45 @@ namespace RakutenBlogBackup.Tests
                 "-----\nEXTENDED BODY:\n\n-----\nEXCERPT:\n\n-----\nKEYWORDS:\n\n-----\n\n\n--------\n" +
                 "AUTHOR: sampleblog\nDATE: 01/20/2013 20:03:00\nTITLE: 雪の日\nCATEGORY: 写真\n", blog);
             Assert.Contains("URL: http://plaza.rakuten.co.jp/hanako/\nDATE: 01/20/2013 22:45:30\n寒かったですね\n", blog);
-            Assert.Contains("TITLE: 節分\nCATEGORY: 日記\n-----\nBODY:\n豆まきをしました。\n-----\nCOMMENT:\nAUTHOR: 通りすがり\nDATE: 02/03/2013 22:15:00\n鬼は外！\n", blog);
+            Assert.Contains("TITLE: 節分\nCATEGORY: 日記\n-----\nBODY:\n豆まきをしました。\n-----\nCOMMENT:\nAUTHOR: 通りすがり\nDATE: 02/03/2013 22:15:00\n鬼は外！\n-----\nEXTENDED BODY:", blog);
+            Assert.DoesNotContain("福は内", blog);
             Assert.EndsWith("\n--------\n", blog);
 
             Assert.Equal(new[] { "blog.txt", "photo(2).jpg", "photo.jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             Assert.Equal(Sample("image.space.rakuten.co.jp/lg01/sampleblog/photo.jpg"), File.ReadAllBytes(Path.Combine(folder, "photo.jpg")));
             Assert.Equal(Sample("image.rakuten-static.com/sampleblog/photo.jpg"), File.ReadAllBytes(Path.Combine(folder, "photo(2).jpg")));
+            main.Close();
+        }
+
+        [Fact]
+        public void LogsThePagesThatCanNotBeReadAndWritesTheRest()
+        {
+            FormMain main = Ready();
+            IWebProxy service = WebRequest.DefaultWebProxy;
+            // The service stops answering at the first repaint, which comes after the first entry.
+            Timer cut = new Timer { Interval = 1 };
+            cut.Tick += (s, e) => { cut.Stop(); WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1"); };
+            cut.Start();
+            try
+            {
+                Assert.Empty(Ui.Click(main, "buttonStart"));
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = service;
+            }
+
+            string log = Ui.Get<TextBox>(main, "textBoxLog").Text;
+            Assert.Contains("/sampleblog/diary/201301200003/ --> ", log);
+            Assert.DoesNotContain("/sampleblog/diary/201301200003/ --> OK", log);
+            Assert.Contains("/sampleblog/backnumber/201302 --> ", log);
+            Assert.EndsWith("変換が終了しました", log);
+            Assert.Equal("バックアップ開始", Ui.Get<Button>(main, "buttonStart").Text);
+            Assert.True(Ui.Get<Button>(main, "buttonStart").Enabled);
+            string blog = Blog(Encoding.UTF8);
+            Assert.StartsWith("AUTHOR: sampleblog\nDATE: 01/15/2013 20:07:00\nTITLE: 初詣に行きました\n", blog);
+            Assert.DoesNotContain("TITLE: 雪の日", blog);
+            Assert.EndsWith("\n--------\n", blog);
             main.Close();
         }
 
