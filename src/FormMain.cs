@@ -112,8 +112,9 @@ namespace RakutenBlogBackup
             string backup_file = backupFolder + backup_file_name;
 
             // There are up to three tries, and only the last failure is logged. The table is
-            // updated only after a successful download. The file name is returned whether or not
-            // the download succeeded.
+            // updated after a successful download or the last failure, so that the name is not
+            // given to another image. The file name is returned whether or not the download
+            // succeeded.
             for (int retry = 0; retry < 3; retry++)
             {
                 try
@@ -125,6 +126,7 @@ namespace RakutenBlogBackup
                 {
                     if(retry == 2){
                         textBoxLog.AppendText("画像(" + url + ")がありませんでした\r\n");
+                        ImgDbSet(url, backup_file_name);
                     }
                     continue;
                 }
