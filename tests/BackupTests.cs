@@ -94,16 +94,18 @@ namespace RakutenBlogBackup.Tests
             FormMain main = Ready();
             IWebProxy service = WebRequest.DefaultWebProxy;
             // The service stops answering at the first repaint, which comes after the first entry.
-            Timer cut = new Timer { Interval = 1 };
-            cut.Tick += (s, e) => { cut.Stop(); WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1"); };
-            cut.Start();
-            try
+            using (Timer cut = new Timer { Interval = 1 })
             {
-                Assert.Empty(Ui.Click(main, "buttonStart"));
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = service;
+                cut.Tick += (s, e) => { cut.Stop(); WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1"); };
+                cut.Start();
+                try
+                {
+                    Assert.Empty(Ui.Click(main, "buttonStart"));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = service;
+                }
             }
 
             string log = Ui.Get<TextBox>(main, "textBoxLog").Text;
