@@ -107,7 +107,7 @@ namespace RakutenBlogBackup
             this.buttonFolderChg.Text = "変更";
             this.toolTip1.SetToolTip(this.buttonFolderChg, "保存先を指定します。");
             this.buttonFolderChg.UseVisualStyleBackColor = true;
-            this.buttonFolderChg.Click += new System.EventHandler(this.button1_Click);
+            this.buttonFolderChg.Click += new System.EventHandler(this.buttonFolderChg_Click);
             // 
             // label2
             // 

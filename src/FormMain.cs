@@ -542,7 +542,7 @@ namespace RakutenBlogBackup
             buttonStart.Enabled = this.Enabled;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonFolderChg_Click(object sender, EventArgs e)
         {
             if(folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK){
                 backupFolder = folderBrowserDialog1.SelectedPath;
