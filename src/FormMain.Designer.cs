@@ -34,7 +34,7 @@ namespace RakutenBlogBackup
             this.buttonStart = new System.Windows.Forms.Button();
             this.textBoxLog = new System.Windows.Forms.TextBox();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.textBoxImgPas = new System.Windows.Forms.TextBox();
+            this.textBoxImgPath = new System.Windows.Forms.TextBox();
             this.buttonFolderChg = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -87,15 +87,15 @@ namespace RakutenBlogBackup
             this.textBoxLog.Size = new System.Drawing.Size(393, 153);
             this.textBoxLog.TabIndex = 3;
             // 
-            // textBoxImgPas
+            // textBoxImgPath
             // 
-            this.textBoxImgPas.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.textBoxImgPath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxImgPas.Location = new System.Drawing.Point(121, 92);
-            this.textBoxImgPas.Name = "textBoxImgPas";
-            this.textBoxImgPas.Size = new System.Drawing.Size(286, 19);
-            this.textBoxImgPas.TabIndex = 5;
-            this.toolTip1.SetToolTip(this.textBoxImgPas, "公開する場合の画像ファイルのパス名を指定 ");
+            this.textBoxImgPath.Location = new System.Drawing.Point(121, 92);
+            this.textBoxImgPath.Name = "textBoxImgPath";
+            this.textBoxImgPath.Size = new System.Drawing.Size(286, 19);
+            this.textBoxImgPath.TabIndex = 5;
+            this.toolTip1.SetToolTip(this.textBoxImgPath, "公開する場合の画像ファイルのパス名を指定 ");
             // 
             // buttonFolderChg
             // 
@@ -255,7 +255,7 @@ namespace RakutenBlogBackup
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.buttonFolderChg);
-            this.Controls.Add(this.textBoxImgPas);
+            this.Controls.Add(this.textBoxImgPath);
             this.Controls.Add(this.textBoxLog);
             this.Controls.Add(this.buttonStart);
             this.Controls.Add(this.label1);
@@ -274,7 +274,7 @@ namespace RakutenBlogBackup
         private System.Windows.Forms.Button buttonStart;
         private System.Windows.Forms.TextBox textBoxLog;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private System.Windows.Forms.TextBox textBoxImgPas;
+        private System.Windows.Forms.TextBox textBoxImgPath;
         private System.Windows.Forms.Button buttonFolderChg;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;

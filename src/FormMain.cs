@@ -9,7 +9,7 @@ namespace RakutenBlogBackup
     {
         private string rakutenID;
         private string backupFolder;
-        private string netImagePass;
+        private string netImagePath;
         private long startDay;
         private long endDay;
         private StringBuilder blog_data;
@@ -142,7 +142,7 @@ namespace RakutenBlogBackup
             int q;
 
             // With no public path set, the body is kept as it is and no images are downloaded.
-            if (netImagePass.Length == 0) return buf;
+            if (netImagePath.Length == 0) return buf;
             while (true)
             {
                 // After each replacement the scan starts again from the top of buf, because the
@@ -175,7 +175,7 @@ namespace RakutenBlogBackup
                 string img = imgFileCheck(src);
                 if (img.Length > 0)
                 {
-                    buf = buf.Substring(0, p) + netImagePass + img + buf.Substring(q);
+                    buf = buf.Substring(0, p) + netImagePath + img + buf.Substring(q);
                 }
             }
         }
@@ -460,14 +460,14 @@ namespace RakutenBlogBackup
                 return;
             }
 
-            if (textBoxImgPas.Text.Length == 0)
+            if (textBoxImgPath.Text.Length == 0)
             {
                 MessageBox.Show("画像パスが指定されていません", "注意", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            netImagePass = textBoxImgPas.Text;
-            // A trailing "/" is added so that netImagePass + file name forms a path.
-            if(netImagePass.Length>0 && netImagePass.Substring(netImagePass.Length - 1) != "/") netImagePass += "/";
+            netImagePath = textBoxImgPath.Text;
+            // A trailing "/" is added so that netImagePath + file name forms a path.
+            if(netImagePath.Length>0 && netImagePath.Substring(netImagePath.Length - 1) != "/") netImagePath += "/";
 
             // This is encoded as yyyymmdd. For example 15 Jan 2013 becomes 20130115, which matches
             // the number taken from entry URLs.

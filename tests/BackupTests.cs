@@ -39,7 +39,7 @@ namespace RakutenBlogBackup.Tests
             FormMain main = Ui.Start();
             ChooseFolder(main, folder);
             Ui.Get<TextBox>(main, "textBoxBlogID").Text = "sampleblog";
-            Ui.Get<TextBox>(main, "textBoxImgPas").Text = "/images";
+            Ui.Get<TextBox>(main, "textBoxImgPath").Text = "/images";
             return main;
         }
 
@@ -183,7 +183,7 @@ namespace RakutenBlogBackup.Tests
             Assert.Equal(expected.Skip(2).Take(1), Ui.Click(main, "buttonStart"));
             Directory.CreateDirectory(folder);
             Assert.Equal(expected.Skip(3).Take(1), Ui.Click(main, "buttonStart"));
-            Ui.Get<TextBox>(main, "textBoxImgPas").Text = "/images";
+            Ui.Get<TextBox>(main, "textBoxImgPath").Text = "/images";
             Ui.Get<CheckBox>(main, "checkBoxSDay").Checked = true;
             Ui.Get<CheckBox>(main, "checkBoxEDay").Checked = true;
             Ui.Get<DateTimePicker>(main, "dateTimePickerSDay").Value = new DateTime(2013, 2, 1);
