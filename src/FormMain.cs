@@ -390,15 +390,13 @@ namespace RakutenBlogBackup
                     if (p <= 0) break;
                     q = buf1.IndexOf("\"", p);
                     if (q <= 0) break;
-                    string buf = buf1.Substring(q - 1, 1);
                     // Only links that end in "/" and are longer than the bare prefix count as
                     // entry links.
                     if (buf1.Substring(q - 1, 1) == "/" && buf1.Substring(p, q - p) != url2)
                     {
                         res = res + buf1.Substring(p, q - p) + "\r\n";
                         if ((q - p) < 20) { 
-                            string aaa = buf1.Substring(p, q-p+20);
-                            MessageBox.Show(aaa, "注意");
+                            MessageBox.Show(buf1.Substring(p, q-p+20), "注意");
                         }
                         blogRead(buf1.Substring(p, q - p));
                     }
