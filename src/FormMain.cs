@@ -218,9 +218,9 @@ namespace RakutenBlogBackup
             System.IO.Stream st;
             try { st = wc.OpenRead("http://plaza.rakuten.co.jp" + url); }
             catch (WebException ex) { textBoxLog.AppendText(ex.Message + "\r\n"); return; }
-            // Entry pages are read as UTF-8 (code page 65001). The backnumber index in menuGet is
+            // Entry pages are read as UTF-8. The backnumber index in menuGet is
             // read as EUC-JP (51932).
-            System.IO.StreamReader sr = new System.IO.StreamReader(st, Encoding.GetEncoding(65001));
+            System.IO.StreamReader sr = new System.IO.StreamReader(st, Encoding.UTF8);
 
             string buf1 = sr.ReadToEnd();
             st.Close();
